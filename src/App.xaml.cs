@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace _2DImageOverlay
+{
+    public partial class App : Application
+    {
+    }
+}
