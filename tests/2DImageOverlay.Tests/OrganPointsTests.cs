@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Microsoft.Kinect;
+using Xunit;
+
+namespace _2DImageOverlay.Tests
+{
+    public class OrganPointsTests
+    {
+        /// <summary>
+        /// A person standing about 2 m from the sensor, facing it; camera space in metres.
+        /// </summary>
+        static Dictionary<JointType, Joint> StandingJoints()
+        {
+            var positions = new Dictionary<JointType, float[]>
+            {
+                { JointType.Head, new[] { 0f, 0.60f, 2.0f } },
+                { JointType.Neck, new[] { 0f, 0.47f, 2.0f } },
+                { JointType.SpineShoulder, new[] { 0f, 0.40f, 2.0f } },
+                { JointType.SpineMid, new[] { 0f, 0.15f, 2.0f } },
+                { JointType.SpineBase, new[] { 0f, -0.10f, 1.98f } },
+                { JointType.ShoulderLeft, new[] { -0.18f, 0.38f, 2.0f } },
+                { JointType.ShoulderRight, new[] { 0.18f, 0.38f, 2.0f } },
+                { JointType.HandRight, new[] { 0.30f, 0f, 1.9f } },
+                { JointType.HipLeft, new[] { -0.10f, -0.12f, 1.98f } },
+                { JointType.HipRight, new[] { 0.10f, -0.12f, 1.98f } },
+                { JointType.KneeLeft, new[] { -0.10f, -0.55f, 2.0f } },
+                { JointType.KneeRight, new[] { 0.10f, -0.55f, 2.0f } },
+                { JointType.AnkleLeft, new[] { -0.10f, -0.95f, 2.02f } },
+                { JointType.AnkleRight, new[] { 0.10f, -0.95f, 2.02f } },
+                { JointType.FootLeft, new[] { -0.10f, -1.0f, 1.95f } },
+                { JointType.FootRight, new[] { 0.10f, -1.0f, 1.95f } }
+            };
+            return positions.ToDictionary(p => p.Key, p => new Joint() { Position = new CameraSpacePoint() { X = p.Value[0], Y = p.Value[1], Z = p.Value[2] } });
+        }
+
+        static OrganPoints Organ(Dictionary<JointType, Joint> joints)
+        {
+            return new OrganPoints(new Body(true, joints), KinectSensor.GetDefault());
+        }
+
+        /// <summary>
+        /// The regions in the order MainWindow.organSelector tries them, each with the label it
+        /// shows; the first that holds the hand wins.
+        /// </summary>
+        static string SelectedRegion(OrganPoints o, Point hand)
+        {
+            var regions = new[]
+            {
+                Tuple.Create("Lungs & Heart", o.heartAndLungsTopRight(), o.heartAndLungsBottomLeft()),
+                Tuple.Create("Kidneys", o.kidneyTopRight(), o.kidneyBottomLeft()),
+                Tuple.Create("Knees", o.kneeRightTopRight(), o.kneeRightBottomLeft()),
+                Tuple.Create("Knees", o.kneeLeftTopRight(), o.kneeLeftBottomLeft()),
+                Tuple.Create("Cerebrum Cortex", o.cotexTopRight(), o.cortexBottomLeft()),
+                Tuple.Create("Eyes", o.eyesTopRight(), o.eyesBottomLeft()),
+                Tuple.Create("Nose", o.noseTopRight(), o.noseBottomLeft()),
+                Tuple.Create("Teeth", o.teethTopRight(), o.teethBottomLeft())
+            };
+            var region = regions.FirstOrDefault(r => o.organSelected(hand, r.Item2, r.Item3));
+            return region == null ? null : region.Item1;
+        }
+
+        [Fact]
+        public void RightHandSelectsTheOrganItIsOver()
+        {
+            OrganPoints o = Organ(StandingJoints());
+            Point head = o.head();
+
+            Assert.Equal("Lungs & Heart", SelectedRegion(o, o.Chest()));
+            Assert.Equal("Kidneys", SelectedRegion(o, o.Stomach()));
+            Assert.Equal("Knees", SelectedRegion(o, o.kneeRight()));
+            Assert.Equal("Knees", SelectedRegion(o, o.kneeLeft()));
+            Assert.Equal("Cerebrum Cortex", SelectedRegion(o, new Point(head.X, head.Y - 50)));
+            Assert.Equal("Eyes", SelectedRegion(o, new Point(head.X, head.Y + 5)));
+            Assert.Equal("Nose", SelectedRegion(o, new Point(head.X, head.Y + 40)));
+            Assert.Equal("Teeth", SelectedRegion(o, new Point(head.X, head.Y + 70)));
+            Assert.Null(SelectedRegion(o, new Point(head.X + 400, o.Chest().Y)));
+        }
+
+        [Fact]
+        public void OrganSelectedCountsEdgesAsInsideAndNoPointBetweenSwappedCorners()
+        {
+            OrganPoints o = Organ(StandingJoints());
+            Point topRight = new Point(10, 20);
+            Point bottomLeft = new Point(30, 5);
+
+            Assert.True(o.organSelected(topRight, topRight, bottomLeft));
+            Assert.True(o.organSelected(bottomLeft, topRight, bottomLeft));
+            Assert.False(o.organSelected(new Point(20, 21), topRight, bottomLeft));
+            Assert.False(o.organSelected(new Point(20, 10), bottomLeft, topRight));
+        }
+
+        [Fact]
+        public void UnmappableJointLandsAtZeroAndInfiniteDepthReadsAsOne()
+        {
+            Dictionary<JointType, Joint> joints = StandingJoints();
+            joints[JointType.Head] = new Joint() { Position = new CameraSpacePoint() { X = 0.1f, Y = 0.6f, Z = 0f } };
+            joints[JointType.SpineMid] = new Joint() { Position = new CameraSpacePoint() { X = 0f, Y = 0.15f, Z = float.PositiveInfinity } };
+            OrganPoints o = Organ(joints);
+
+            Assert.Equal(new Point(0, 0), o.head());
+            Assert.Equal(1, o.spineMidPointZ());
+        }
+    }
+}
