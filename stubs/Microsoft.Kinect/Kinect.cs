@@ -10,11 +10,10 @@ namespace Microsoft.Kinect
     [Flags]
     public enum FrameSourceTypes
     {
-        None = 0,
         Color = 1,
         Infrared = 2,
-        Depth = 8,
-        Body = 32
+        Depth = 4,
+        Body = 8
     }
 
     public enum ColorImageFormat
