@@ -352,7 +352,7 @@ namespace _2DImageOverlay
         /// <returns>the right thigh point's z value</returns>
         public double thighRightPointZ()
         {
-            double zValue = (hipRightPointZ() - kneeRightPointZ())/2;
+            double zValue = (hipRightPointZ() + kneeRightPointZ())/2;
             zValue = float.IsInfinity((float)zValue) ? (1) : zValue;
             return Math.Abs(zValue);
         }
@@ -399,7 +399,7 @@ namespace _2DImageOverlay
         /// <returns>the right calf point's z value</returns>
         public double calfRightPointZ()
         {
-            double zValue = (kneeRightPointZ() - ankleRightPointZ()) / 2;
+            double zValue = (kneeRightPointZ() + ankleRightPointZ()) / 2;
             zValue = float.IsInfinity((float)zValue) ? 1 : zValue;
             return Math.Abs(zValue);
         }
@@ -536,7 +536,7 @@ namespace _2DImageOverlay
         /// <returns>the left thigh point's z value</returns>
         public double thighLeftPointZ()
         {
-            double zValue = (hipLeftPointZ() - kneeLeftPointZ()) / 2;
+            double zValue = (hipLeftPointZ() + kneeLeftPointZ()) / 2;
             zValue = float.IsInfinity((float)zValue) ? (1) : zValue;
             return Math.Abs(zValue);
         }
@@ -583,7 +583,7 @@ namespace _2DImageOverlay
         /// <returns>the left calf point's z value</returns>
         public double calfLeftPointZ()
         {
-            double zValue = (kneeLeftPointZ() - ankleLeftPointZ()) / 2;
+            double zValue = (kneeLeftPointZ() + ankleLeftPointZ()) / 2;
             zValue = float.IsInfinity((float)zValue) ? 1 : zValue;
             return Math.Abs(zValue);
         }

@@ -93,6 +93,17 @@ namespace _2DImageOverlay.Tests
         }
 
         [Fact]
+        public void ThighAndCalfDepthsAreTheMiddleOfTheirJoints()
+        {
+            OrganPoints o = Organ(StandingJoints());
+
+            Assert.Equal(2.0, o.thighLeftPointZ(), 1);
+            Assert.Equal(2.0, o.thighRightPointZ(), 1);
+            Assert.Equal(2.0, o.calfLeftPointZ(), 1);
+            Assert.Equal(2.0, o.calfRightPointZ(), 1);
+        }
+
+        [Fact]
         public void UnmappableJointLandsAtZeroAndInfiniteDepthReadsAsOne()
         {
             Dictionary<JointType, Joint> joints = StandingJoints();
