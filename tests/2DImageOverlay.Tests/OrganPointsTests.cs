@@ -9,31 +9,34 @@ namespace _2DImageOverlay.Tests
 {
     public class OrganPointsTests
     {
+        static Joint At(float x, float y, float z)
+        {
+            return new Joint() { Position = new CameraSpacePoint() { X = x, Y = y, Z = z } };
+        }
+
         /// <summary>
         /// A person standing about 2 m from the sensor, facing it; camera space in metres.
         /// </summary>
         static Dictionary<JointType, Joint> StandingJoints()
         {
-            var positions = new Dictionary<JointType, float[]>
+            return new Dictionary<JointType, Joint>
             {
-                { JointType.Head, new[] { 0f, 0.60f, 2.0f } },
-                { JointType.Neck, new[] { 0f, 0.47f, 2.0f } },
-                { JointType.SpineShoulder, new[] { 0f, 0.40f, 2.0f } },
-                { JointType.SpineMid, new[] { 0f, 0.15f, 2.0f } },
-                { JointType.SpineBase, new[] { 0f, -0.10f, 1.98f } },
-                { JointType.ShoulderLeft, new[] { -0.18f, 0.38f, 2.0f } },
-                { JointType.ShoulderRight, new[] { 0.18f, 0.38f, 2.0f } },
-                { JointType.HandRight, new[] { 0.30f, 0f, 1.9f } },
-                { JointType.HipLeft, new[] { -0.10f, -0.12f, 1.98f } },
-                { JointType.HipRight, new[] { 0.10f, -0.12f, 1.98f } },
-                { JointType.KneeLeft, new[] { -0.10f, -0.55f, 2.0f } },
-                { JointType.KneeRight, new[] { 0.10f, -0.55f, 2.0f } },
-                { JointType.AnkleLeft, new[] { -0.10f, -0.95f, 2.02f } },
-                { JointType.AnkleRight, new[] { 0.10f, -0.95f, 2.02f } },
-                { JointType.FootLeft, new[] { -0.10f, -1.0f, 1.95f } },
-                { JointType.FootRight, new[] { 0.10f, -1.0f, 1.95f } }
+                { JointType.Head, At(0f, 0.60f, 2.0f) },
+                { JointType.Neck, At(0f, 0.47f, 2.0f) },
+                { JointType.SpineShoulder, At(0f, 0.40f, 2.0f) },
+                { JointType.SpineMid, At(0f, 0.15f, 2.0f) },
+                { JointType.SpineBase, At(0f, -0.10f, 1.98f) },
+                { JointType.ShoulderLeft, At(-0.18f, 0.38f, 2.0f) },
+                { JointType.ShoulderRight, At(0.18f, 0.38f, 2.0f) },
+                { JointType.HipLeft, At(-0.10f, -0.12f, 1.98f) },
+                { JointType.HipRight, At(0.10f, -0.12f, 1.98f) },
+                { JointType.KneeLeft, At(-0.10f, -0.55f, 2.0f) },
+                { JointType.KneeRight, At(0.10f, -0.55f, 2.0f) },
+                { JointType.AnkleLeft, At(-0.10f, -0.95f, 2.02f) },
+                { JointType.AnkleRight, At(0.10f, -0.95f, 2.02f) },
+                { JointType.FootLeft, At(-0.10f, -1.0f, 1.95f) },
+                { JointType.FootRight, At(0.10f, -1.0f, 1.95f) }
             };
-            return positions.ToDictionary(p => p.Key, p => new Joint() { Position = new CameraSpacePoint() { X = p.Value[0], Y = p.Value[1], Z = p.Value[2] } });
         }
 
         static OrganPoints Organ(Dictionary<JointType, Joint> joints)
@@ -107,8 +110,8 @@ namespace _2DImageOverlay.Tests
         public void UnmappableJointLandsAtZeroAndInfiniteDepthReadsAsOne()
         {
             Dictionary<JointType, Joint> joints = StandingJoints();
-            joints[JointType.Head] = new Joint() { Position = new CameraSpacePoint() { X = 0.1f, Y = 0.6f, Z = 0f } };
-            joints[JointType.SpineMid] = new Joint() { Position = new CameraSpacePoint() { X = 0f, Y = 0.15f, Z = float.PositiveInfinity } };
+            joints[JointType.Head] = At(0.1f, 0.6f, 0f);
+            joints[JointType.SpineMid] = At(0f, 0.15f, float.PositiveInfinity);
             OrganPoints o = Organ(joints);
 
             Assert.Equal(new Point(0, 0), o.head());
