@@ -675,7 +675,7 @@ namespace _2DImageOverlay
         {
             double kneeRightX = kneeRight().X;
             double kneeRightY = kneeRight().Y;
-            double halfWidth = (600 / thighLeftPointZ())/2;
+            double halfWidth = (600 / thighRightPointZ())/2;
             // The vertical reach differs per side. This side uses half the thigh (thighRight to
             // kneeRight) and the opposite corner uses half the calf, so the box is not centred on
             // the knee.
@@ -686,7 +686,7 @@ namespace _2DImageOverlay
         {
             double kneeRightX = kneeRight().X;
             double kneeRightY = kneeRight().Y;
-            double halfWidth = (600 / thighLeftPointZ()) / 2;
+            double halfWidth = (600 / thighRightPointZ()) / 2;
             double halfHeight = AbDistance(kneeRight(), calfRight());
             return new Point() { X = kneeRightX + halfWidth, Y = kneeRightY - halfHeight };
         }

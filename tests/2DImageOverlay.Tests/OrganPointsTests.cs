@@ -80,6 +80,13 @@ namespace _2DImageOverlay.Tests
             Assert.Equal("Nose", SelectedRegion(o, new Point(head.X, head.Y + 40)));
             Assert.Equal("Teeth", SelectedRegion(o, new Point(head.X, head.Y + 70)));
             Assert.Null(SelectedRegion(o, new Point(head.X + 400, o.Chest().Y)));
+
+            // A right leg forward at 1.5 m widens the right knee's box to 200 px each side.
+            Dictionary<JointType, Joint> stepping = StandingJoints();
+            stepping[JointType.HipRight] = At(0.10f, -0.12f, 1.5f);
+            stepping[JointType.KneeRight] = At(0.10f, -0.55f, 1.5f);
+            OrganPoints forward = Organ(stepping);
+            Assert.Equal("Knees", SelectedRegion(forward, new Point(forward.kneeRight().X + 180, forward.kneeRight().Y)));
         }
 
         [Fact]
