@@ -329,8 +329,7 @@ namespace _2DImageOverlay
                                         t[i].Text = mGender[i] + ", " + mAge[i];
                                     }
 
-                                    // Starts a 10-second timer once per slot while no age is
-                                    // known.
+                                    // Starts a 10-second timer per slot while no age is known.
                                     if (mAge[i] == 0 && detect[i] == false)
                                     {
                                         detect[i] = true;
@@ -340,9 +339,11 @@ namespace _2DImageOverlay
 
                                     // When the timer's second arrives with still no age, clearing
                                     // screenshot[i] lets the block below take a new capture and
-                                    // send a new request.
+                                    // send a new request, and clearing detect[i] starts the next
+                                    // timer on the next frame.
                                     if (mAge[i] == 0 && detect[i] == true && DateTime.Now.Second == dWaitSeconds[i])
                                     {
+                                        detect[i] = false;
                                         dSeconds[i] = 0;
                                         dWaitSeconds[i] = 0;
                                         screenshot[i] = false;
@@ -471,8 +472,9 @@ namespace _2DImageOverlay
 
                         else
                         {
-                            // When a slot loses tracking, its wait, age, gender and capture flag
-                            // are cleared, so the next person in that slot starts over.
+                            // When a slot loses tracking, its wait, age, gender, capture and
+                            // detection flags are cleared, so the next person in that slot
+                            // starts over.
                             waitTimeLeft[i] = false;
                             seconds[i] = 0;
                             waitTime[i] = false;
@@ -482,6 +484,7 @@ namespace _2DImageOverlay
                             mAge[i] = 0;
                             mGender[i] = null;
                             screenshot[i] = false;
+                            detect[i] = false;
                             hideBorderCrossSection(i);
                         }
                     }
@@ -984,8 +987,8 @@ namespace _2DImageOverlay
                 Console.ReadLine();
 
 
-                // Resets every slot's wait, age, gender and capture flag so the next person is
-                // scanned fresh.
+                // Resets every slot's wait, age, gender, capture and detection flags so the next
+                // person is scanned fresh.
                 for (int i = 0; i < 6; i++)
                 {
                     waitTimeLeft[i] = false;
@@ -996,6 +999,7 @@ namespace _2DImageOverlay
                     mAge[i] = 0;
                     mGender[i] = null;
                     screenshot[i] = false;
+                    detect[i] = false;
 
                     // The new elements are not in the window. The next body frame points the
                     // arrays back at the named XAML elements.
