@@ -40,11 +40,12 @@ namespace _2DImageOverlay {
 			frame.CopyFrameDataToArray( _infraredData );
 			int colorIndex = 0;
 			// Each 16-bit infrared sample becomes one grey Bgr32 pixel. The value is shifted right
-			// by 6 and written to blue, green and red. The fourth byte is skipped and Bgr32
-			// ignores it. Four bytes per sample means colorIndex ends exactly at _pixels.Length.
+			// by 6, capped at 255 and written to blue, green and red. The fourth byte is skipped
+			// and Bgr32 ignores it. Four bytes per sample means colorIndex ends exactly at
+			// _pixels.Length.
 			for( int infraredIndex = 0; infraredIndex < _infraredData.Length; ++infraredIndex ) {
 				ushort ir   = _infraredData[infraredIndex];
-				byte intensity = (byte) ( ir >> 6 );
+				byte intensity = (byte) System.Math.Min( ir >> 6, byte.MaxValue );
 				_pixels[colorIndex++] = intensity;
 				_pixels[colorIndex++] = intensity;
 				_pixels[colorIndex++] = intensity;
