@@ -225,19 +225,19 @@ namespace _2DImageOverlay
                             if (waitTimeLeft[i] && waitTime[i] == false)
                             {
                                 //Needed for Depth detection                  
-                                Joint spineMid = _bodies[i].Joints[JointType.SpineShoulder];
-                                CameraSpacePoint spineMidPosition = spineMid.Position;
-                                double depthDist = spineMidPosition.Z;
+                                Joint spineShoulder = _bodies[i].Joints[JointType.SpineShoulder];
+                                CameraSpacePoint spineShoulderPosition = spineShoulder.Position;
+                                double depthDist = spineShoulderPosition.Z;
 
-                                System.Windows.Point spineMidPoint = new System.Windows.Point();
+                                System.Windows.Point spineShoulderPoint = new System.Windows.Point();
                                 // Unmappable points come back as infinity. They are pinned to 0,
                                 // which puts the label at the canvas's top or left edge.
-                                ColorSpacePoint colorSpineMid = _sensor.CoordinateMapper.MapCameraPointToColorSpace(spineMidPosition);
+                                ColorSpacePoint colorSpineShoulder = _sensor.CoordinateMapper.MapCameraPointToColorSpace(spineShoulderPosition);
 
-                                spineMidPoint.X = float.IsInfinity(colorSpineMid.X) ? 0 : colorSpineMid.X;
-                                spineMidPoint.Y = float.IsInfinity(colorSpineMid.Y) ? 0 : colorSpineMid.Y;
-                                int spineMidX = (int)spineMidPoint.X;
-                                int spineMidY = (int)spineMidPoint.Y;
+                                spineShoulderPoint.X = float.IsInfinity(colorSpineShoulder.X) ? 0 : colorSpineShoulder.X;
+                                spineShoulderPoint.Y = float.IsInfinity(colorSpineShoulder.Y) ? 0 : colorSpineShoulder.Y;
+                                int spineShoulderX = (int)spineShoulderPoint.X;
+                                int spineShoulderY = (int)spineShoulderPoint.Y;
 
                                 //Creating a textbox for displaying gender and age
                                 TextBox facebox = new TextBox();
@@ -254,8 +254,8 @@ namespace _2DImageOverlay
                                     facebox.Text = "Too Close";
                                     BrushConverter bc = new BrushConverter();
                                     facebox.Background = (Brush)bc.ConvertFrom("#FFFF00");
-                                    Canvas.SetLeft(facebox, spineMidX - facebox.Width / 2);
-                                    Canvas.SetTop(facebox, spineMidY - facebox.Height / 2);
+                                    Canvas.SetLeft(facebox, spineShoulderX - facebox.Width / 2);
+                                    Canvas.SetTop(facebox, spineShoulderY - facebox.Height / 2);
                                     BodyCanvas.Children.Add(facebox);
                                 }
                                 else if (depthDist > tooFar)
@@ -263,8 +263,8 @@ namespace _2DImageOverlay
                                     facebox.Text = "Too Far";
                                     BrushConverter bc = new BrushConverter();
                                     facebox.Background = (Brush)bc.ConvertFrom("#FFFF00");
-                                    Canvas.SetLeft(facebox, spineMidX - facebox.Width / 2);
-                                    Canvas.SetTop(facebox, spineMidY - facebox.Height / 2);
+                                    Canvas.SetLeft(facebox, spineShoulderX - facebox.Width / 2);
+                                    Canvas.SetTop(facebox, spineShoulderY - facebox.Height / 2);
                                     BodyCanvas.Children.Add(facebox);
                                 }
                                 else
