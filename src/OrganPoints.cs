@@ -199,11 +199,11 @@ namespace _2DImageOverlay
         public Point Chest()
         {
             Point chest = new Point();
-            Point shoulderSpineLeft = spineShoulder();
-            Point spineMidLeft = spineMid();
+            Point spineShoulderPoint = spineShoulder();
+            Point spineMidPoint = spineMid();
             // The chest is the midpoint of the spineShoulder–spineMid segment. The heart and lungs
             // region is centred on it.
-            chest = findPoint(shoulderSpineLeft, spineMidLeft, 0.5);
+            chest = findPoint(spineShoulderPoint, spineMidPoint, 0.5);
             return chest;
         }
 
@@ -239,9 +239,9 @@ namespace _2DImageOverlay
         public Point Stomach()
         {
             Point stomach = new Point();
-            Point spineMidLeft = spineMid();
-            Point spineBaseLeft = spineBase();
-            stomach = findPoint(spineMidLeft, spineBaseLeft, 0.5);
+            Point spineMidPoint = spineMid();
+            Point spineBasePoint = spineBase();
+            stomach = findPoint(spineMidPoint, spineBasePoint, 0.5);
             return stomach;
         }
 
