@@ -775,7 +775,7 @@ namespace _2DImageOverlay
             }
 
 
-            else if (organ[i].organSelected(rightHandPoint, organ[i].cotexTopRight(), organ[i].cortexBottomLeft()) == true)
+            else if (organ[i].organSelected(rightHandPoint, organ[i].cortexTopRight(), organ[i].cortexBottomLeft()) == true)
             {
 
                 drawCrossSection("Cerebrum_Cortex.png", i);

@@ -711,7 +711,7 @@ namespace _2DImageOverlay
         }
 
         //cortex
-        public Point cotexTopRight()
+        public Point cortexTopRight()
         {
             double headX = head().X;
             double headY = head().Y;

@@ -56,7 +56,7 @@ namespace _2DImageOverlay.Tests
                 Tuple.Create("Kidneys", o.kidneyTopRight(), o.kidneyBottomLeft()),
                 Tuple.Create("Knees", o.kneeRightTopRight(), o.kneeRightBottomLeft()),
                 Tuple.Create("Knees", o.kneeLeftTopRight(), o.kneeLeftBottomLeft()),
-                Tuple.Create("Cerebrum Cortex", o.cotexTopRight(), o.cortexBottomLeft()),
+                Tuple.Create("Cerebrum Cortex", o.cortexTopRight(), o.cortexBottomLeft()),
                 Tuple.Create("Eyes", o.eyesTopRight(), o.eyesBottomLeft()),
                 Tuple.Create("Nose", o.noseTopRight(), o.noseBottomLeft()),
                 Tuple.Create("Teeth", o.teethTopRight(), o.teethBottomLeft())
