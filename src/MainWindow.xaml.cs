@@ -60,7 +60,7 @@ namespace _2DImageOverlay
         String womanLeftLegUp = @"Images\WomenLeftLegUpTans.png";
         String womanLeftLegDown = @"Images\WomenLeftLegDownNoFat.png";
 
-        String womanLRightLegUp = @"Images\WomenLeftRightUp.png";
+        String womanRightLegUp = @"Images\WomenLeftRightUp.png";
         String womanRightLegDown = @"Images\WomenLegRightDownNOFat.png";
 
 
@@ -454,7 +454,7 @@ namespace _2DImageOverlay
                                         addPng(womanLeftLegDown, 350.0/ organ[i].calfLeftPointZ(), organ[i].calfLengthLeft(), organ[i].calfLeft().X, organ[i].calfLeft().Y * 1.03, 2, 3, organ[i].kneeLeft(), organ[i].footLeft());
 
                                         //thigh line (2)
-                                        addPng(womanLRightLegUp, 1300.0/organ[i].thighRightPointZ(), organ[i].thighLengthRight() * 1.4, organ[i].thighRight().X, organ[i].thighRight().Y, 2, 3, organ[i].hipRight(), organ[i].thighRight());
+                                        addPng(womanRightLegUp, 1300.0/organ[i].thighRightPointZ(), organ[i].thighLengthRight() * 1.4, organ[i].thighRight().X, organ[i].thighRight().Y, 2, 3, organ[i].hipRight(), organ[i].thighRight());
 
                                         //calf line (3)
                                         addPng(womanRightLegDown, 350.0/organ[i].calfRightPointZ(), organ[i].calfLengthRight(), organ[i].calfRight().X, organ[i].calfRight().Y * 1.01, 2, 3, organ[i].kneeRight(), organ[i].footRight());
@@ -527,11 +527,11 @@ namespace _2DImageOverlay
             // images stay unrotated.
             double angleDif = angleDeg + 90;
 
-            RotateTransform skrewTransform = new RotateTransform(angleDif);
+            RotateTransform rotateTransform = new RotateTransform(angleDif);
 
             // With RenderTransformOrigin left at its default, the image turns about its top-left
             // corner, not its centre.
-            image.RenderTransform = skrewTransform;
+            image.RenderTransform = rotateTransform;
         }
 
 
