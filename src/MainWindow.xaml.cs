@@ -33,7 +33,7 @@ namespace _2DImageOverlay
             Infrared
         }
 
-        Dictionary<int, TextBox> t = new Dictionary<int, TextBox>();
+        Dictionary<int, TextBox> faceboxes = new Dictionary<int, TextBox>();
         CameraMode _mode = CameraMode.Color;
         OrganPoints[] organ = new OrganPoints[6];
 
@@ -285,7 +285,7 @@ namespace _2DImageOverlay
                                     
                                     // One label per slot is kept across frames, so its text and
                                     // colour persist; it is re-added after each canvas clear.
-                                    if (!t.ContainsKey(i) || t[i] == null)
+                                    if (!faceboxes.ContainsKey(i) || faceboxes[i] == null)
                                     {
                                         TextBox facebox1 = new TextBox();
                                         facebox1.Width = 150;
@@ -293,7 +293,7 @@ namespace _2DImageOverlay
                                         facebox1.FontSize = 20;
                                         facebox1.TextAlignment = TextAlignment.Center;
 
-                                        t[i] = facebox1;
+                                        faceboxes[i] = facebox1;
                                     }
 
                                     // Both spellings are accepted and normalised to the
@@ -302,31 +302,31 @@ namespace _2DImageOverlay
                                     if (mGender[i] == "male" || mGender[i] == "Male")
                                     {
                                         mGender[i] = "Male";
-                                        t[i].Background = Brushes.LightBlue;
+                                        faceboxes[i].Background = Brushes.LightBlue;
                                     }
 
                                     else if (mGender[i] == "female" || mGender[i] == "Female")
                                     {
                                         mGender[i] = "Female";
-                                        t[i].Background = Brushes.Pink;
+                                        faceboxes[i].Background = Brushes.Pink;
                                     }
 
                                     else
                                     {
-                                        t[i].Background = Brushes.Azure;
+                                        faceboxes[i].Background = Brushes.Azure;
                                     }
 
                                     // An age of 0 means no result yet; it is the only marker of
                                     // "not detected".
                                     if (mAge[i] == 0)
                                     {
-                                        t[i].Text = "Detecting...";
+                                        faceboxes[i].Text = "Detecting...";
                                     }
 
                                     else
                                     {
 
-                                        t[i].Text = mGender[i] + ", " + mAge[i];
+                                        faceboxes[i].Text = mGender[i] + ", " + mAge[i];
                                     }
 
                                     // Starts a 10-second timer per slot while no age is known.
@@ -350,11 +350,11 @@ namespace _2DImageOverlay
                                     }
 
                                     //Moving the face to be just above the head
-                                    Canvas.SetLeft(t[i], headX - t[i].Width / 2);
+                                    Canvas.SetLeft(faceboxes[i], headX - faceboxes[i].Width / 2);
                                     // Places the label centred horizontally on the head and 100 px
                                     // above it.
-                                    Canvas.SetTop(t[i], headY - 100 - t[i].Height / 2);
-                                    BodyCanvas.Children.Add(t[i]);
+                                    Canvas.SetTop(faceboxes[i], headY - 100 - faceboxes[i].Height / 2);
+                                    BodyCanvas.Children.Add(faceboxes[i]);
 
                                     // The face request is made once per capture. faceDect returns
                                     // at its first await, so mAge and mGender are filled in on a
@@ -462,7 +462,7 @@ namespace _2DImageOverlay
                                     // organSelector may hide the cross-section again in this same
                                     // frame; the border stays visible.
                                     showBorderAndImage(i);
-                                    organSelector(organ, i, t[i]);
+                                    organSelector(organ, i, faceboxes[i]);
 
                                 }
 
