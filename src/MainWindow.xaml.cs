@@ -1036,10 +1036,10 @@ namespace _2DImageOverlay
         /// <summary>
         /// Same as waitSec, but for the face-detection retry timer of slot i.
         /// </summary>
-        void dWaitSec(int i, int tmp)
+        void dWaitSec(int i, int secondsToWait)
         {
             dWaitTime[i] = true;
-            dWaitSeconds[i] = dSeconds[i] + tmp;
+            dWaitSeconds[i] = dSeconds[i] + secondsToWait;
 
             while (dWaitSeconds[i] >= 60)
             {
@@ -1052,10 +1052,10 @@ namespace _2DImageOverlay
         /// Starts the per-slot settling wait. It only stores a target second-of-minute; the frame
         /// handler ends the wait on a frame whose current second equals that target.
         /// </summary>
-        void waitSec(int i, int tmp)
+        void waitSec(int i, int secondsToWait)
         {
             waitTime[i] = true;
-            waitSeconds[i] = seconds[i] + tmp;
+            waitSeconds[i] = seconds[i] + secondsToWait;
 
             // Wraps the target into 0..59 so it can be compared with DateTime.Now.Second. For
             // example, a start at second 57 plus 4 gives 61, which becomes 1.
