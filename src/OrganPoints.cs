@@ -225,7 +225,6 @@ namespace _2DImageOverlay
         public double spineMidPointZ()
         {
             Joint spineMidJoint = body.Joints[JointType.SpineMid];
-            CameraSpacePoint position = spineMidJoint.Position;
             // An infinite depth is replaced by 1, so the region widths that divide by this value
             // stay finite.
             double zValue = float.IsInfinity(spineMidJoint.Position.Z) ? 1 : spineMidJoint.Position.Z;
@@ -328,7 +327,6 @@ namespace _2DImageOverlay
         public double hipRightPointZ()
         {
             Joint hipRight = body.Joints[JointType.HipRight];
-            CameraSpacePoint position = hipRight.Position;
             double zValue = float.IsInfinity(hipRight.Position.Z) ? 1 : hipRight.Position.Z;
             return zValue;
         }
@@ -375,7 +373,6 @@ namespace _2DImageOverlay
         public double kneeRightPointZ()
         {
             Joint kneeRight = body.Joints[JointType.KneeRight];
-            CameraSpacePoint position = kneeRight.Position;
             double zValue = float.IsInfinity(kneeRight.Position.Z) ? 1 : kneeRight.Position.Z;
             return zValue;
         }
@@ -422,7 +419,6 @@ namespace _2DImageOverlay
         public double ankleRightPointZ()
         {
             Joint ankleRight = body.Joints[JointType.AnkleRight];
-            CameraSpacePoint position = ankleRight.Position;
             double zValue = float.IsInfinity(ankleRight.Position.Z) ? 1 : ankleRight.Position.Z;
             return zValue;
         }
@@ -512,7 +508,6 @@ namespace _2DImageOverlay
         public double hipLeftPointZ()
         {
             Joint hipLeft = body.Joints[JointType.HipLeft];
-            CameraSpacePoint position = hipLeft.Position;
             double zValue = float.IsInfinity(hipLeft.Position.Z) ? 1 : hipLeft.Position.Z;
             return zValue;
         }
@@ -559,7 +554,6 @@ namespace _2DImageOverlay
         public double kneeLeftPointZ()
         {
             Joint kneeLeft = body.Joints[JointType.KneeLeft];
-            CameraSpacePoint position = kneeLeft.Position;
             double zValue = float.IsInfinity(kneeLeft.Position.Z) ? 1 : kneeLeft.Position.Z;
             return zValue;
         }
@@ -606,7 +600,6 @@ namespace _2DImageOverlay
         public double ankleLeftPointZ()
         {
             Joint ankleLeft = body.Joints[JointType.AnkleLeft];
-            CameraSpacePoint position = ankleLeft.Position;
             double zValue = float.IsInfinity(ankleLeft.Position.Z) ? 1 : ankleLeft.Position.Z;
             return zValue;
         }
