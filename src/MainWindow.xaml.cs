@@ -163,11 +163,6 @@ namespace _2DImageOverlay
             {
                 if (colorFrame != null)
                 {
-                    double frameRate = 1.0 / colorFrame.ColorCameraSettings.FrameInterval.TotalSeconds;
-                }
-
-                if (colorFrame != null)
-                {
                     if (_mode == CameraMode.Color)
                     {
                         camera.Source = colorFrame.ToBitmap();
@@ -915,7 +910,7 @@ namespace _2DImageOverlay
 
             // userFilePath is read when the call is made, so a later capture that overwrites it
             // does not change the file being uploaded.
-            var faceRects = await UploadAndDetectFaces(userFilePath, i);
+            await UploadAndDetectFaces(userFilePath, i);
 
         }
 
@@ -942,7 +937,6 @@ namespace _2DImageOverlay
                     // none, mAge stays 0 and the 10-second retry applies.
                     foreach (var face in faces)
                     {
-                        var id = face.FaceId;
                         var attributes = face.FaceAttributes;
                         var age = attributes.Age;
                         var gender = attributes.Gender;

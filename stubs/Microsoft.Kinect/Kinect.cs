@@ -192,16 +192,6 @@ namespace Microsoft.Kinect
         public int Height { get; private set; }
     }
 
-    public class ColorCameraSettings
-    {
-        public ColorCameraSettings(TimeSpan frameInterval)
-        {
-            FrameInterval = frameInterval;
-        }
-
-        public TimeSpan FrameInterval { get; private set; }
-    }
-
     /// <summary>
     /// A colour frame whose raw data is Bgra, four bytes a pixel.
     /// </summary>
@@ -209,15 +199,13 @@ namespace Microsoft.Kinect
     {
         readonly byte[] data;
 
-        public ColorFrame(FrameDescription frameDescription, byte[] bgraData, ColorCameraSettings colorCameraSettings)
+        public ColorFrame(FrameDescription frameDescription, byte[] bgraData)
         {
             FrameDescription = frameDescription;
             data = bgraData;
-            ColorCameraSettings = colorCameraSettings;
         }
 
         public FrameDescription FrameDescription { get; private set; }
-        public ColorCameraSettings ColorCameraSettings { get; private set; }
         public ColorImageFormat RawColorImageFormat { get { return ColorImageFormat.Bgra; } }
 
         public void CopyRawFrameDataToArray(byte[] frameData)

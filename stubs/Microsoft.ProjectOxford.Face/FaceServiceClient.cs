@@ -2,7 +2,6 @@
 // it sends nothing anywhere and ignores the subscription key. It holds only what MainWindow calls.
 // For an image stream that holds data it answers one face, aged 30 and "female" (lower case, as
 // the service writes it); for an empty stream it answers no face.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
@@ -35,7 +34,7 @@ namespace Microsoft.ProjectOxford.Face
             {
                 return new Contract.Face[0];
             }
-            return new[] { new Contract.Face() { FaceId = Guid.NewGuid(), FaceRectangle = new FaceRectangle(), FaceAttributes = new FaceAttributes() { Age = 30, Gender = "female" } } };
+            return new[] { new Contract.Face() { FaceRectangle = new FaceRectangle(), FaceAttributes = new FaceAttributes() { Age = 30, Gender = "female" } } };
         }
     }
 }
@@ -44,7 +43,6 @@ namespace Microsoft.ProjectOxford.Face.Contract
 {
     public class Face
     {
-        public Guid FaceId { get; set; }
         public FaceRectangle FaceRectangle { get; set; }
         public FaceAttributes FaceAttributes { get; set; }
     }
