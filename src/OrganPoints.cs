@@ -351,7 +351,7 @@ namespace _2DImageOverlay
         public double thighRightPointZ()
         {
             double zValue = (hipRightPointZ() + kneeRightPointZ())/2;
-            zValue = float.IsInfinity((float)zValue) ? (1) : zValue;
+            zValue = double.IsInfinity(zValue) ? 1 : zValue;
             return Math.Abs(zValue);
         }
 
@@ -397,7 +397,7 @@ namespace _2DImageOverlay
         public double calfRightPointZ()
         {
             double zValue = (kneeRightPointZ() + ankleRightPointZ()) / 2;
-            zValue = float.IsInfinity((float)zValue) ? 1 : zValue;
+            zValue = double.IsInfinity(zValue) ? 1 : zValue;
             return Math.Abs(zValue);
         }
         
@@ -532,7 +532,7 @@ namespace _2DImageOverlay
         public double thighLeftPointZ()
         {
             double zValue = (hipLeftPointZ() + kneeLeftPointZ()) / 2;
-            zValue = float.IsInfinity((float)zValue) ? (1) : zValue;
+            zValue = double.IsInfinity(zValue) ? 1 : zValue;
             return Math.Abs(zValue);
         }
 
@@ -578,7 +578,7 @@ namespace _2DImageOverlay
         public double calfLeftPointZ()
         {
             double zValue = (kneeLeftPointZ() + ankleLeftPointZ()) / 2;
-            zValue = float.IsInfinity((float)zValue) ? 1 : zValue;
+            zValue = double.IsInfinity(zValue) ? 1 : zValue;
             return Math.Abs(zValue);
         }
 
